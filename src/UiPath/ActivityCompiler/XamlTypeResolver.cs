@@ -26,7 +26,7 @@ namespace UiPath.ActivityCompiler
             }
 
             var resolvedName = name;
-            if (typeArguments != null)
+            if (typeArguments != null && typeArguments.Length > 0)
             {
                 // CLR generic type names carry an arity suffix, so a name with two type arguments
                 // is looked up as "Name`2".

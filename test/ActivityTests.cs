@@ -1,0 +1,31 @@
+using System.Activities;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace ZipFile.Tests
+{
+    public class ActivityTests
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public ActivityTests()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "in", "sub"));
+            File.WriteAllText(Path.Combine(root, "in", "sub", "a.txt"), "hello");
+        }
+
+        [Fact]
+        public void ZipFilePacksFolder()
+        {
+            var zip = Path.Combine(root, "out.zip");
+            WorkflowInvoker.Invoke(new ZipFile { FolderPath = Path.Combine(root, "in"), zipPath = zip });
+
+            using (var archive = System.IO.Compression.ZipFile.OpenRead(zip))
+            {
+                Assert.Equal("sub/a.txt", archive.Entries.Single().FullName);
+                Assert.Equal("hello", new StreamReader(archive.Entries[0].Open()).ReadToEnd());
+            }
+        }
+    }
+}

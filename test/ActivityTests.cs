@@ -1,6 +1,8 @@
 using System.Activities;
 using System.IO;
 using System.Linq;
+using System.Xaml.Schema;
+using UiPath.ActivityCompiler;
 using Xunit;
 
 namespace ZipFile.Tests
@@ -26,6 +28,26 @@ namespace ZipFile.Tests
                 Assert.Equal("sub/a.txt", archive.Entries.Single().FullName);
                 Assert.Equal("hello", new StreamReader(archive.Entries[0].Open()).ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void UnzipFileUnpacksArchive()
+        {
+            var zip = Path.Combine(root, "in.zip");
+            System.IO.Compression.ZipFile.CreateFromDirectory(Path.Combine(root, "in"), zip);
+            WorkflowInvoker.Invoke(new UnzipFile { ZipFilePath = zip, UnZipFolderPath = Path.Combine(root, "out") });
+
+            Assert.Equal("hello", File.ReadAllText(Path.Combine(root, "out", "sub", "a.txt")));
+        }
+
+        [Fact]
+        public void ResolverGivesNullForUnresolvableNames()
+        {
+            var context = new XamlTypeResolver(new[] { typeof(ZipFile).Assembly });
+
+            Assert.Null(context.GetXamlType(new XamlTypeName("clr-namespace:ZipFile", "ZipFile")));
+            Assert.Null(context.GetXamlType(new XamlTypeName("clr-namespace:ZipFile;assembly=NoSuchAssembly", "ZipFile")));
+            Assert.Null(context.GetXamlType(new XamlTypeName("clr-namespace:ZipFile;assembly=ZipFile", "NoSuchType")));
         }
     }
 }

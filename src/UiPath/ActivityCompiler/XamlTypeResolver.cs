@@ -92,8 +92,7 @@ namespace UiPath.ActivityCompiler
                 return null;
             }
 
-            type = type.MakeGenericType(args);
-            return type;
+            return type.MakeGenericType(args);
         }
     }
 }
